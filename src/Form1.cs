@@ -173,6 +173,8 @@ namespace WinTrace
         {
             // Cleared per run so errors from an earlier trace do not count here.
             error_ICMP = 0;
+            UpdateUI(delegate
+            {
             button_Trace.Enabled = false;  // we can't trace twice the same time
             button_Stop.Enabled = true;    // but we can stop              
             button_Options.Enabled = false;
@@ -210,8 +212,8 @@ namespace WinTrace
 			
 			// update comboboxHostName's text with the new formatted string
 			comboBox_HostName.Text = hostName;
-			// Repaints the combo with the normalised text before the lookups below block this
-			// thread.
+			// Repaints the combo with the normalised text before the lookups below block the
+			// trace thread.
 			comboBox_HostName.Refresh();
 
             // add this hostName to the hostNameList
@@ -231,11 +233,12 @@ namespace WinTrace
             // and inside the list
             if (!hostnameList.Contains(hostName))
             {
-                // If we reach the max limit of hostname inside the list... remove last element
+                // If we reach the max limit of hostname inside the list... remove the oldest element
                 if (hostnameList.Count == max_hostname)
                 {
                     // Keeps the list at max_hostname entries.
-                    hostnameList.RemoveAt(max_hostname - 1);
+                    // New names are added at the end, so the first is the oldest.
+                    hostnameList.RemoveAt(0);
                 }
 
                 // insert it inside
@@ -245,6 +248,7 @@ namespace WinTrace
             // Reads back the normalised text, which equals hostName at this point.
             hostname = comboBox_HostName.Text;
             textBox_Out.Text += "\r\nTrace : " + hostname;             
+            });
             
             try
             {
@@ -260,7 +264,7 @@ namespace WinTrace
                     // itself.
                     if (checkBox_ResolveIP.Checked)
                     {
-                        textBox_Out.Text += "    [ " + ip_hostname[hostname] + " ]";
+                        UpdateUI(delegate { textBox_Out.Text += "    [ " + ip_hostname[hostname] + " ]"; });
                     }            
                 }
                 else
@@ -274,7 +278,7 @@ namespace WinTrace
                     // display the name of the target
                     if (hostname.CompareTo(comboBox_HostName.Text) != 0)
                     {
-                        textBox_Out.Text += "    [ " + hostname + " ]";
+                        UpdateUI(delegate { textBox_Out.Text += "    [ " + hostname + " ]"; });
                     }
                     else
                     {
@@ -284,7 +288,7 @@ namespace WinTrace
                             {
                                 // do not work in anonymous proxy ??? but work usually
                                 IPHostEntry ipHost = Dns.GetHostEntry(hostname);
-                                textBox_Out.Text += "    [ " + ipHost.HostName + " ]";
+                                UpdateUI(delegate { textBox_Out.Text += "    [ " + ipHost.HostName + " ]"; });
 
                                 // add this IpHostname to the list if not allready inside
                                 if (!ip_hostname.ContainsKey(comboBox_HostName.Text))
@@ -300,7 +304,7 @@ namespace WinTrace
                                 try
                                 {
                                     IPHostEntry ipHost = Dns.GetHostByAddress(hostname);
-                                    textBox_Out.Text += "    [ " + ipHost.HostName + " ]";
+                                    UpdateUI(delegate { textBox_Out.Text += "    [ " + ipHost.HostName + " ]"; });
 
                                     // add this IpHostname to the list if not allready inside
                                     if (!ip_hostname.ContainsKey(comboBox_HostName.Text))
@@ -319,7 +323,7 @@ namespace WinTrace
                 }
 
                 // trace !!!!!
-                textBox_Out.Text += "\r\n------------------------------------------------------------------------------------------------------" ;
+                UpdateUI(delegate { textBox_Out.Text += "\r\n------------------------------------------------------------------------------------------------------" ; });
                 
                 string localHostName = Dns.GetHostName();
                 IPHostEntry ipLocalHost = Dns.GetHostByName(localHostName);
@@ -330,11 +334,11 @@ namespace WinTrace
                 string country = GetCountry(ipLocal);
                 if (!checkBox_ResolveIP.Checked)
                 {
-                    textBox_Out.Text += string.Format("\r\nlocal ->   IP= {0,-16}         {1}", ipLocal.ToString(), country);
+                    UpdateUI(delegate { textBox_Out.Text += string.Format("\r\nlocal ->   IP= {0,-16}         {1}", ipLocal.ToString(), country); });
                 }
                 else
                 {
-                    textBox_Out.Text += string.Format("\r\nlocal ->   IP= {0,-16}         {1, -47}{2}", ipLocal.ToString(), localHostName, country);
+                    UpdateUI(delegate { textBox_Out.Text += string.Format("\r\nlocal ->   IP= {0,-16}         {1, -47}{2}", ipLocal.ToString(), localHostName, country); });
                 }
               
                 // Send ICMP packet to the target
@@ -343,7 +347,7 @@ namespace WinTrace
             catch (ThreadAbortException)
             {
                 // get the thread to abort
-                textBox_Out.Text += "\r\n" ;
+                UpdateUI(delegate { textBox_Out.Text += "\r\n" ; });
                 // ThreadAbortException is raised again at the end of this catch, so the finally
                 // block still runs but the statements after it do not.
                 this.Display();
@@ -351,7 +355,7 @@ namespace WinTrace
             catch (System.Net.Sockets.SocketException)
             {
                 // Error trying to get information about the host, display a nice message...
-                textBox_Out.Text += "\r\nUnknown host\r\n";
+                UpdateUI(delegate { textBox_Out.Text += "\r\nUnknown host\r\n"; });
                 // Dns.Resolve raises this when the name cannot be resolved.
                 this.Display();
             }
@@ -361,13 +365,18 @@ namespace WinTrace
                 // textBox_Out doesn't exist anymore...
                 this.Display();
         
+                UpdateUI(delegate
+                {
                 // we can actually traceRoute again
                 button_Trace.Enabled = true;
                 // and disable the stop button
                 button_Stop.Enabled = false;
                 button_Options.Enabled = true;
+                });
             }
             // Ok allright we are done !!!
+            UpdateUI(delegate
+            {
             // we can actually traceRoute again
             button_Trace.Enabled = true;
             // and disable the stop button
@@ -375,6 +384,7 @@ namespace WinTrace
             // These lines run only when the trace ends without an abort; the finally block above
             // has already set the same states.
             button_Options.Enabled = true;
+            });
         }
         #endregion
 
@@ -434,7 +444,7 @@ namespace WinTrace
                                 {
                                     s = "BadDestination";
                                 }
-                                textBox_Out.Text += string.Format("\r\nTTL= {0,-5} {1}", options.Ttl, s);
+                                UpdateUI(delegate { textBox_Out.Text += string.Format("\r\nTTL= {0,-5} {1}", options.Ttl, s); });
 
                                 // avoid ICMP's spam !
                                 Display();
@@ -444,7 +454,7 @@ namespace WinTrace
                                 // if more than 3 errors, stop traceroute
                                 if (error_ICMP >= 3)
                                 {
-                                    textBox_Out.Text += "\r\nICMP Errors\r\n";
+                                    UpdateUI(delegate { textBox_Out.Text += "\r\nICMP Errors\r\n"; });
                                     Display();
                                     break;
                                 }
@@ -506,11 +516,11 @@ namespace WinTrace
                             {
                                 // {1,-16} fits the longest dotted address (15 characters), and
                                 // {2,3} right-aligns the time. Times above 999 ms widen the line.
-                                textBox_Out.Text += string.Format("\r\nTTL= {0,-5} IP= {1,-16} {2,3} ms  {3}", options.Ttl, ip, time, country);
+                                UpdateUI(delegate { textBox_Out.Text += string.Format("\r\nTTL= {0,-5} IP= {1,-16} {2,3} ms  {3}", options.Ttl, ip, time, country); });
                             }
                             else
                             {
-                                textBox_Out.Text += string.Format("\r\nTTL= {0,-5} IP= {1,-16} {2,3} ms  {3, -45}  {4}", options.Ttl, ip, time, hostname, country);
+                                UpdateUI(delegate { textBox_Out.Text += string.Format("\r\nTTL= {0,-5} IP= {1,-16} {2,3} ms  {3, -45}  {4}", options.Ttl, ip, time, hostname, country); });
                             }
 
                             Display();
@@ -520,13 +530,18 @@ namespace WinTrace
                             {
                                 // Success means the target itself answered. TtlExpired replies
                                 // fall through to reset the error count and go on to the next TTL.
-                                textBox_Out.Text += "\r\nNormal end of trace\r\n";
+                                UpdateUI(delegate { textBox_Out.Text += "\r\nNormal end of trace\r\n"; });
                                 Display();
                                 break;
                             }
 
                             // reset the error count
                             error_ICMP = 0;
+                        }
+                        catch (ThreadAbortException)
+                        {
+                            // Stop and Trace abort the thread: the catch at the end of Trace shows it.
+                            throw;
                         }
                         catch
                         {
@@ -539,7 +554,7 @@ namespace WinTrace
                             {
                                 s = "BadDestination";
                             }
-                            textBox_Out.Text += string.Format("\r\nTTL= {0,-5} {1}", options.Ttl, s);
+                            UpdateUI(delegate { textBox_Out.Text += string.Format("\r\nTTL= {0,-5} {1}", options.Ttl, s); });
 
                             // avoid ICMP's spam !
                             Display();
@@ -547,7 +562,7 @@ namespace WinTrace
                             // if more than 3 errors, stop traceroute
                             if (error_ICMP >= 3)
                             {
-                                textBox_Out.Text += "\r\nICMP Errors\r\n";
+                                UpdateUI(delegate { textBox_Out.Text += "\r\nICMP Errors\r\n"; });
                                 Display();
                                 break;
                             }
@@ -561,13 +576,13 @@ namespace WinTrace
             catch (ThreadAbortException)
             {
                 // get the thread to abort
-                textBox_Out.Text += "\r\nWinTrace stopped\r\n";
+                UpdateUI(delegate { textBox_Out.Text += "\r\nWinTrace stopped\r\n"; });
                 this.Display();
             }
             catch (Exception ex)
             {
                 // in case of error that are not catch yet, display it
-                textBox_Out.Text += "\r\n" + ex.Message + "\r\n";
+                UpdateUI(delegate { textBox_Out.Text += "\r\n" + ex.Message + "\r\n"; });
                 this.Display();
                 // Any other failure ends the trace after its message is shown.
                 return;
@@ -589,11 +604,18 @@ namespace WinTrace
         /// </summary>
         public void Display()
         {
+            // The trace thread hands the display to the window's own thread
+            if (InvokeRequired)
+            {
+                UpdateUI(Display);
+                return;
+            }
+
             // scroll down
             textBox_Out.Focus();
 
             // Set the cursor to the last point of display
-            int lastindex = textBox_Out.GetLineFromCharIndex(textBox_Out.TextLength);
+            int lastindex = textBox_Out.Lines.Length - 1;
             // Moves the caret to the start of the last line so ScrollToCaret brings the newest
             // output into view.
             int lastpointindex = textBox_Out.GetFirstCharIndexFromLine(lastindex);
@@ -603,6 +625,27 @@ namespace WinTrace
             textBox_Out.ScrollToCaret();
             // Repaints immediately rather than waiting for the message loop.
             textBox_Out.Refresh();
+        }
+        #endregion
+
+        #region UpdateUI
+        /// <summary>
+        /// Called by the thread to change the controls on the window's own thread, and waits for it
+        /// </summary>
+        public void UpdateUI(MethodInvoker change)
+        {
+            try
+            {
+                Invoke(change);
+            }
+            catch (InvalidOperationException)
+            {
+                // once the window is closed there is nothing left to change
+                if (IsHandleCreated)
+                {
+                    throw;
+                }
+            }
         }
         #endregion
 
