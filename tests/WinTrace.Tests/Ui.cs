@@ -30,7 +30,7 @@ namespace WinTrace.Tests
             Get<Button>(form, button).PerformClick();
         }
 
-        /// <summary>Calls an event handler of the form that no button click reaches, such as Validated.</summary>
+        /// <summary>Calls an event handler of the form directly: Validated, or the Click of a disabled button.</summary>
         public static void Raise(object form, string handler)
         {
             form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
@@ -118,19 +118,17 @@ namespace WinTrace.Tests
         }
 
         /// <summary>Clicks the button of that text on a form of Mono's own, such as a message box.</summary>
-        public static bool Press(Control parent, string text)
+        public static void Press(Form form, string text)
         {
-            foreach (Control control in parent.Controls)
+            foreach (Control control in form.Controls)
             {
-                if (control is Button && control.Text.Replace("&", "") == text)
+                if (control is Button && control.Text == text)
                 {
                     ((Button)control).PerformClick();
-                    return true;
+                    return;
                 }
-                if (Press(control, text))
-                    return true;
             }
-            return false;
+            Assert.True(false, "No button " + text);
         }
 
         /// <summary>Makes SilentHost once: a veth pair into the namespace "wintrace" (needs root and iproute2).</summary>
