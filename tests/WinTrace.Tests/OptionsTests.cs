@@ -39,10 +39,10 @@ namespace WinTrace.Tests
             return Ui.Get<ErrorProvider>(options, "errorProvider1").GetError(Ui.Get<TextBox>(options, box));
         }
 
-        string File(string name, string text)
+        string Write(string name, string text)
         {
             string path = Path.Combine(folder, name);
-            System.IO.File.WriteAllText(path, text);
+            File.WriteAllText(path, text);
             return path;
         }
 
@@ -128,29 +128,29 @@ namespace WinTrace.Tests
         [Fact]
         public void OpenAndCreate_WritesIpToCountryTxtFromIpToCountryCsv()
         {
-            string csv = File("IpToCountry.csv", "# \"IpToCountry\" database\n#\n" +
+            string csv = Write("IpToCountry.csv", "# \"IpToCountry\" database\n#\n" +
                 "\"0\",\"16777215\",\"iana\",\"410227200\",\"ZZ\",\"ZZZ\",\"Reserved\"\n" +
                 "\"16777216\",\"16777471\",\"apnic\",\"1313020800\",\"AU\",\"AUS\",\"Australia\"\n");
-            string other = File("data.csv", System.IO.File.ReadAllText(csv));
+            string other = Write("data.csv", File.ReadAllText(csv));
             string txt = Path.Combine(folder, "ip-to-country.txt");
             Options(o =>
             {
                 Action create = () => Ui.Click(o, "button_Open_and_Create");
                 Assert.Equal("Invalid File Name.", Ui.Message(() => Ui.Choose(create, other), "OK"));
-                Assert.False(System.IO.File.Exists(txt));
+                Assert.False(File.Exists(txt));
 
                 Ui.Choose(create, csv);
                 Ui.Click(o, "button_Cancel");
             });
-            Assert.Equal(new[] { "0,16777215,RESERVED", "16777216,16777471,AUSTRALIA" }, System.IO.File.ReadAllLines(txt));
-            Assert.False(System.IO.File.Exists(Path.Combine(folder, "temp_ip.txt")));
+            Assert.Equal(new[] { "0,16777215,RESERVED", "16777216,16777471,AUSTRALIA" }, File.ReadAllLines(txt));
+            Assert.False(File.Exists(Path.Combine(folder, "temp_ip.txt")));
         }
 
         [Fact]
         public void CountriesList_FromTheFileOrTheBox_AlphabeticalOrLongestFirst()
         {
-            string txt = File("ip-to-country.txt", "1,2,FRANCE\n3,4,UNITED STATES\n5,6,FRANCE\n7,8,CHAD\n");
-            string names = File("names.txt", "");
+            string txt = Write("ip-to-country.txt", "1,2,FRANCE\n3,4,UNITED STATES\n5,6,FRANCE\n7,8,CHAD\n");
+            string names = Write("names.txt", "");
             Options(o =>
             {
                 TextBox old = Ui.Get<TextBox>(o, "textBox_Old_Countries");
@@ -175,7 +175,7 @@ namespace WinTrace.Tests
         public void Replace_AfterYes_ReplacesTheOldNamesByTheNewOnes()
         {
             string text = "1,2,FRANCE\n3,4,UNITED STATES\n5,6,FRANCE\n7,8,CHAD\n";
-            string txt = File("ip-to-country.txt", text);
+            string txt = Write("ip-to-country.txt", text);
             Options(o =>
             {
                 Action replace = () => Ui.Click(o, "button_Replace_List");
@@ -187,11 +187,11 @@ namespace WinTrace.Tests
 
                 Ui.Get<TextBox>(o, "textBox_New_Countries").Text = "FR\r\nTD";
                 Ui.Message(replace, "No");
-                Assert.Equal(text, System.IO.File.ReadAllText(txt));
+                Assert.Equal(text, File.ReadAllText(txt));
                 Assert.StartsWith("This operation permanently replaces", Ui.Message(replace, "Yes"));
                 Ui.Click(o, "button_Cancel");
             });
-            Assert.Equal("1,2,FR\n3,4,UNITED STATES\n5,6,FR\n7,8,TD\n", System.IO.File.ReadAllText(txt));
+            Assert.Equal("1,2,FR\n3,4,UNITED STATES\n5,6,FR\n7,8,TD\n", File.ReadAllText(txt));
         }
     }
 }
