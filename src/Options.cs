@@ -472,12 +472,12 @@ namespace WinTrace
 			if (textBox_Old_Countries.Text == "")
 				return;
 			
-			// Both boxes are given a trailing line break so their Lines counts can be compared.
+			// Both boxes are made to end in a line break ("\r\n", or the "\n" Mono types) so their Lines counts can be compared.
 			// That break adds an empty last line, which the loop below stops before: "A\r\nB\r\n"
 			// gives {"A","B",""}, so i runs over 0 and 1.
-			if (!textBox_Old_Countries.Text.EndsWith("\r\n"))
+			if (!textBox_Old_Countries.Text.EndsWith("\n"))
 				textBox_Old_Countries.Text+="\r\n";
-			if (!textBox_New_Countries.Text.EndsWith("\r\n"))
+			if (!textBox_New_Countries.Text.EndsWith("\n"))
 				textBox_New_Countries.Text+="\r\n";
 			
 			if (textBox_Old_Countries.Lines.Length != textBox_New_Countries.Lines.Length)

@@ -181,17 +181,18 @@ namespace WinTrace.Tests
                 Action replace = () => Ui.Click(o, "button_Replace_List");
                 Assert.False(Ui.Get<Button>(o, "button_Replace_List").Enabled);
                 Ui.Choose(() => Ui.Click(o, "button_Open_txt_File"), txt);
-                Ui.Get<TextBox>(o, "textBox_Old_Countries").Text = "FRANCE\r\nCHAD";
+                Ui.Click(o, "button_Get_Countries_List");
                 Ui.Get<TextBox>(o, "textBox_New_Countries").Text = "FR";
                 Assert.Equal("There are not the same number of items for the 2 lists.", Ui.Message(replace, "OK"));
 
-                Ui.Get<TextBox>(o, "textBox_New_Countries").Text = "FR\r\nTD";
+                // Get List ends the old names with "\r\n"; Mono's Enter ends the typed ones with "\n".
+                Ui.Get<TextBox>(o, "textBox_New_Countries").Text = "US\nFR\nTD\n";
                 Ui.Message(replace, "No");
                 Assert.Equal(text, File.ReadAllText(txt));
                 Assert.StartsWith("This operation permanently replaces", Ui.Message(replace, "Yes"));
                 Ui.Click(o, "button_Cancel");
             });
-            Assert.Equal("1,2,FR\n3,4,UNITED STATES\n5,6,FR\n7,8,TD\n", File.ReadAllText(txt));
+            Assert.Equal("1,2,FR\n3,4,US\n5,6,FR\n7,8,TD\n", File.ReadAllText(txt));
         }
     }
 }
