@@ -472,7 +472,7 @@ namespace WinTrace
 			if (textBox_Old_Countries.Text == "")
 				return;
 			
-			// Both boxes are made to end in a line break ("\r\n", or the "\n" Mono types) so their Lines counts can be compared.
+			// A box not ending in "\n" (Mono types no "\r") gets "\r\n", so the Lines counts can be compared.
 			// That break adds an empty last line, which the loop below stops before: "A\r\nB\r\n"
 			// gives {"A","B",""}, so i runs over 0 and 1.
 			if (!textBox_Old_Countries.Text.EndsWith("\n"))
