@@ -173,6 +173,8 @@ namespace WinTrace
         {
             // Cleared per run so errors from an earlier trace do not count here.
             error_ICMP = 0;
+            // The normalised name, read on the window's thread and used by the trace thread below.
+            string hostName = "";
             UpdateUI(delegate
             {
             button_Trace.Enabled = false;  // we can't trace twice the same time
@@ -180,7 +182,7 @@ namespace WinTrace
             button_Options.Enabled = false;
             
             // get the HostName written inside the comboBox
-            string hostName = comboBox_HostName.Text.ToLower().Trim();
+            hostName = comboBox_HostName.Text.ToLower().Trim();
 
             // remove http and url if there is one
             if (hostName.StartsWith("http://"))
@@ -276,7 +278,7 @@ namespace WinTrace
                     hostname = host.ToString();
 
                     // display the name of the target
-                    if (hostname.CompareTo(comboBox_HostName.Text) != 0)
+                    if (hostname.CompareTo(hostName) != 0)
                     {
                         UpdateUI(delegate { textBox_Out.Text += "    [ " + hostname + " ]"; });
                     }
@@ -291,11 +293,11 @@ namespace WinTrace
                                 UpdateUI(delegate { textBox_Out.Text += "    [ " + ipHost.HostName + " ]"; });
 
                                 // add this IpHostname to the list if not allready inside
-                                if (!ip_hostname.ContainsKey(comboBox_HostName.Text))
+                                if (!ip_hostname.ContainsKey(hostName))
                                 {
                                     // The key is the text as typed, the same form Trace uses for
                                     // hop addresses, so later hops to this address hit the cache.
-                                    ip_hostname.Add(comboBox_HostName.Text, ipHost.HostName);
+                                    ip_hostname.Add(hostName, ipHost.HostName);
                                 }
                             }
                             catch
@@ -307,9 +309,9 @@ namespace WinTrace
                                     UpdateUI(delegate { textBox_Out.Text += "    [ " + ipHost.HostName + " ]"; });
 
                                     // add this IpHostname to the list if not allready inside
-                                    if (!ip_hostname.ContainsKey(comboBox_HostName.Text))
+                                    if (!ip_hostname.ContainsKey(hostName))
                                     {
-                                        ip_hostname.Add(comboBox_HostName.Text, ipHost.HostName);
+                                        ip_hostname.Add(hostName, ipHost.HostName);
                                     }
                                 }
                                 catch
@@ -421,6 +423,7 @@ namespace WinTrace
                         try
                         {
                             // ping host
+                            reply = null;
                             timer.Reset();
                             timer.Start();
                             // The stopwatch times the whole Send call, so the figure includes
@@ -543,9 +546,10 @@ namespace WinTrace
                             // Stop and Trace abort the thread: the catch at the end of Trace shows it.
                             throw;
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            s = reply.Status.ToString();
+                            // A Send that throws leaves reply null, and the error itself is shown.
+                            s = (reply == null) ? ex.Message : reply.Status.ToString();
                             if (s == "5")
                             {
                                 s = "DestinationProhibited";
@@ -694,7 +698,8 @@ namespace WinTrace
                         }
                         else
                         {
-                            row = line.Split(',');
+                            // The name is the rest of the line, commas included.
+                            row = line.Split(new char[] { ',' }, 3);
                             ip_start = row[0];
                             ip_end = row[1];
                             country = row[2];

@@ -311,8 +311,7 @@ namespace WinTrace
 						// error.
 						file_contents = file_contents.Substring(pos);
 				
-						file_contents = file_contents.Replace("\n","\r\n");
-						file_contents = file_contents.Replace("\"","");
+						file_contents = file_contents.Replace("\r\n","\n").Replace("\n","\r\n");
 						// This runs before the replacement below, so that pattern has to be
 						// written in upper case.
 						file_contents = file_contents.ToUpper();
@@ -332,10 +331,11 @@ namespace WinTrace
 		                while ((line = file.ReadLine()) != null)
 		                {
 		                    string[] split;
-		                    split = line.Split(',');
-		                    // Only fields 0, 1 and 6 are kept. Each line needs at least seven
-		                    // comma-separated fields, because quotes were already stripped above.
-		                    s = split[0]+","+split[1]+","+split[6];
+		                    // Split between the quotes, so a comma inside a country name stays in it.
+		                    split = line.Split(new string[] {"\",\""}, StringSplitOptions.None);
+		                    // Only fields 0, 1 and 6 are kept, without their quotes. Each line needs
+		                    // at least seven quoted fields.
+		                    s = (split[0]+","+split[1]+","+split[6]).Replace("\"","");
 		                    w.WriteLine(s);
 		                }
 		            }
@@ -408,9 +408,9 @@ namespace WinTrace
 					{
 						while ((line = file.ReadLine()) != null)
 		                {
-							split = line.Split(',');
+							split = line.Split(new char[] {','}, 3);
 							// Each line needs at least three comma-separated fields, otherwise the
-							// catch reports the error.
+							// catch reports the error. The third is the rest of the line, commas included.
 							country = split[2];
 							if (radioButton_Alpha.Checked)
 							{

@@ -152,7 +152,7 @@ namespace WinTrace.Tests
         {
             string file = Path.Combine(Application.StartupPath, "ip-to-country.txt");
             File.WriteAllText(file, "\"16777216\",\"16777471\",\"APNIC\",\"1313020800\",\"AU\",\"AUS\",\"AUSTRALIA\"\n" +
-                "2130706432,2130706687,LOOPBACK\n2130706432,2147483647,OTHER\n");
+                "2130706432,2130706687,LOOPBACK\n2130706432,2147483647,OTHER\n167772160,167772415,KOREA, REPUBLIC OF\n");
             try
             {
                 Trace("127.0.0.1");
@@ -160,6 +160,7 @@ namespace WinTrace.Tests
                 Assert.Equal("AU", Ui.Call(form, "GetCountry", IPAddress.Parse("1.0.0.9")));
                 Assert.Equal("OTHER", Ui.Call(form, "GetCountry", IPAddress.Parse("127.1.0.1")));
                 Assert.Equal("", Ui.Call(form, "GetCountry", IPAddress.Parse("128.0.0.1")));
+                Assert.Equal("KOREA, REPUBLIC OF", Ui.Call(form, "GetCountry", IPAddress.Parse("10.0.0.1")));
             }
             finally
             {

@@ -130,7 +130,8 @@ namespace WinTrace.Tests
         {
             string csv = Write("IpToCountry.csv", "# \"IpToCountry\" database\n#\n" +
                 "\"0\",\"16777215\",\"iana\",\"410227200\",\"ZZ\",\"ZZZ\",\"Reserved\"\n" +
-                "\"16777216\",\"16777471\",\"apnic\",\"1313020800\",\"AU\",\"AUS\",\"Australia\"\n");
+                "\"16777216\",\"16777471\",\"apnic\",\"1313020800\",\"AU\",\"AUS\",\"Australia\"\n" +
+                "\"16777472\",\"16778239\",\"apnic\",\"1313020800\",\"KR\",\"KOR\",\"Korea, Republic of\"\n");
             string other = Write("data.csv", File.ReadAllText(csv));
             string txt = Path.Combine(folder, "ip-to-country.txt");
             Options(o =>
@@ -142,14 +143,14 @@ namespace WinTrace.Tests
                 Ui.Choose(create, csv);
                 Ui.Click(o, "button_Cancel");
             });
-            Assert.Equal(new[] { "0,16777215,RESERVED", "16777216,16777471,AUSTRALIA" }, File.ReadAllLines(txt));
+            Assert.Equal(new[] { "0,16777215,RESERVED", "16777216,16777471,AUSTRALIA", "16777472,16778239,KOREA, REPUBLIC OF" }, File.ReadAllLines(txt));
             Assert.False(File.Exists(Path.Combine(folder, "temp_ip.txt")));
         }
 
         [Fact]
         public void CountriesList_FromTheFileOrTheBox_AlphabeticalOrLongestFirst()
         {
-            string txt = Write("ip-to-country.txt", "1,2,FRANCE\n3,4,UNITED STATES\n5,6,FRANCE\n7,8,CHAD\n");
+            string txt = Write("ip-to-country.txt", "1,2,FRANCE\n3,4,UNITED STATES\n5,6,FRANCE\n7,8,CHAD\n9,10,KOREA, REPUBLIC OF\n");
             string names = Write("names.txt", "");
             Options(o =>
             {
@@ -157,10 +158,10 @@ namespace WinTrace.Tests
                 Ui.Choose(() => Ui.Click(o, "button_Open_txt_File"), txt);
                 Assert.Equal(txt, Ui.Get<TextBox>(o, "textBox_txt_File").Text);
                 Ui.Click(o, "button_Get_Countries_List");
-                Assert.Equal("UNITED STATES\r\nFRANCE\r\nCHAD\r\n", old.Text);
+                Assert.Equal("KOREA, REPUBLIC OF\r\nUNITED STATES\r\nFRANCE\r\nCHAD\r\n", old.Text);
                 Ui.Get<RadioButton>(o, "radioButton_Alpha").Checked = true;
                 Ui.Click(o, "button_Get_Countries_List");
-                Assert.Equal("CHAD\r\nFRANCE\r\nUNITED STATES\r\n", old.Text);
+                Assert.Equal("CHAD\r\nFRANCE\r\nKOREA, REPUBLIC OF\r\nUNITED STATES\r\n", old.Text);
 
                 Ui.Choose(() => Ui.Click(o, "button_Open_txt_File"), names);
                 Ui.Get<RadioButton>(o, "radioButton_Length").Checked = true;
