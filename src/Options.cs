@@ -410,7 +410,8 @@ namespace WinTrace
 		                {
 							split = line.Split(new char[] {','}, 3);
 							// Each line needs at least three comma-separated fields, otherwise the
-							// catch reports the error. The third is the rest of the line, commas included.
+							// catch reports the error.
+							// The third is the rest of the line, commas included.
 							country = split[2];
 							if (radioButton_Alpha.Checked)
 							{
