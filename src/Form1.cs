@@ -433,7 +433,7 @@ namespace WinTrace
                             timer.Stop();
 
                             // chech the output of the ping
-                            if ((reply.Status != 0) && (reply.Status != IPStatus.TtlExpired))
+                            if ((reply.Status != IPStatus.Success) && (reply.Status != IPStatus.TtlExpired))
                             {
                                 s = reply.Status.ToString();
                                 // IPStatus values with no named member convert to their number, so
@@ -529,7 +529,7 @@ namespace WinTrace
                             Display();
 
                             // Check if we have reached our target
-                            if (reply.Status == 0)
+                            if (reply.Status == IPStatus.Success)
                             {
                                 // Success means the target itself answered. TtlExpired replies
                                 // fall through to reset the error count and go on to the next TTL.
