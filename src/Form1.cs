@@ -514,7 +514,7 @@ namespace WinTrace
                             long time = timer.ElapsedMilliseconds;
 
                             // get country from IP
-                            string country = GetCountry(reply.Address); ;
+                            string country = GetCountry(reply.Address);
                             if (!checkBox_ResolveIP.Checked)
                             {
                                 // {1,-16} fits the longest dotted address (15 characters), and
@@ -662,7 +662,7 @@ namespace WinTrace
         }
         #endregion
 
-        #region
+        #region GetCountry
         // get country from IP
         private string GetCountry(IPAddress address)
         {
@@ -763,7 +763,7 @@ namespace WinTrace
                 }
                 if (comboBox_HostName.Items.Count != 0)
                 {
-                    comboBox_HostName.Text = comboBox_HostName.Items[0].ToString(); ;
+                    comboBox_HostName.Text = comboBox_HostName.Items[0].ToString();
                 }
                 else
                 {
