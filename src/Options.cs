@@ -174,10 +174,9 @@ namespace WinTrace
 		{
 			try
 			{
-				System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
 				// Reads Form1's list, not this dialog's copy, so Set List changes not yet
 				// confirmed with OK are not shown. The last element is shown first.
-				list = Form1.hostnameList;
+				System.Collections.Generic.List<string> list = Form1.hostnameList;
 				string hostList="";
 				for(int i=0; i<Form1.hostnameList.Count; i++)
 				{
