@@ -674,7 +674,7 @@ namespace WinTrace
             try
             {
                 uint ipValue = (uint)address.GetAddressBytes()[0] << 24 | (uint)address.GetAddressBytes()[1] << 16 | (uint)address.GetAddressBytes()[2] << 8 | address.GetAddressBytes()[3];
-                string[] ip, row;
+                string[] row;
                 string ip_start, ip_end, country; 
                 // The file is read from the program folder on every call. If it is missing, the
                 // catch returns an empty country.
